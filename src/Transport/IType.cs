@@ -1,0 +1,7 @@
+namespace Easilys.Transport
+{
+    public interface IType
+    {
+        int id { get; }
+    }
+}
