@@ -109,7 +109,7 @@ namespace Easilys_x_Orcadia.FORMS
 
         private void InitializeComponent()
         {
-            DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
+            DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle3 = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle4 = new DataGridViewCellStyle();
@@ -157,14 +157,14 @@ namespace Easilys_x_Orcadia.FORMS
             dataGridViewMealTypes.BackgroundColor = SystemColors.Desktop;
             dataGridViewMealTypes.BorderStyle = BorderStyle.None;
             dataGridViewMealTypes.CellBorderStyle = DataGridViewCellBorderStyle.None;
-            dataGridViewCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            dataGridViewCellStyle.BackColor = SystemColors.Control;
-            dataGridViewCellStyle.Font = new Font("Calibri", 14.25F, FontStyle.Regular, GraphicsUnit.Point);
-            dataGridViewCellStyle.ForeColor = SystemColors.WindowText;
-            dataGridViewCellStyle.SelectionBackColor = SystemColors.Highlight;
-            dataGridViewCellStyle.SelectionForeColor = SystemColors.HighlightText;
-            dataGridViewCellStyle.WrapMode = DataGridViewTriState.True;
-            dataGridViewMealTypes.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle;
+            dataGridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle1.BackColor = SystemColors.Control;
+            dataGridViewCellStyle1.Font = new Font("Calibri", 14.25F, FontStyle.Regular, GraphicsUnit.Point);
+            dataGridViewCellStyle1.ForeColor = SystemColors.WindowText;
+            dataGridViewCellStyle1.SelectionBackColor = SystemColors.Highlight;
+            dataGridViewCellStyle1.SelectionForeColor = SystemColors.HighlightText;
+            dataGridViewCellStyle1.WrapMode = DataGridViewTriState.True;
+            dataGridViewMealTypes.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = SystemColors.Window;
             dataGridViewCellStyle2.Font = new Font("Calibri", 14.25F, FontStyle.Regular, GraphicsUnit.Point);
