@@ -10,7 +10,7 @@ namespace Easilys_x_Orcadia.FORMS
 {
     public class MealTypePrestationForm : Form
     {
-        private IContainer components;
+        private IContainer components = null;
         private Panel panelMealTypePrestation;
         private Panel panel1;
         private Button BT_LIER;
